@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+public class GetNameOnCreated : MonoBehaviour
+{
+    public List<string> names;
+    public string[] lines;
+    string TheNameTodisplay;
+    Text name;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        name = gameObject.GetComponent<Text>();
+        if (gameObject.name == "PlayerAi")
+        {
+            TextAsset theText = Resources.Load<TextAsset>("OurListOfNames");
+            // Each '\n'-separated line of the Resources text asset is one candidate name.
+            lines = theText.text.Split('\n');
+            // Integer Random.Range excludes its maximum, so the index stays within lines.
+            TheNameTodisplay = lines[Random.Range(0, lines.Length)];
+        }
+        else
+        {
+            TheNameTodisplay = PlayerPrefs.GetString("Name");
+        }
+        name.text = TheNameTodisplay;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
