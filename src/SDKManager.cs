@@ -140,6 +140,7 @@ public class SDKManager : MonoBehaviour
 		// its name. DontDestroyOnLoad keeps it across scene loads.
 		gameObject.name = "SDKManager";
 		DontDestroyOnLoad(gameObject);
+		instance = this;
 		if (m_SDKType != SDKType.AD)
 		{
 			Hide = true;

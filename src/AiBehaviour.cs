@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AiBehaviour : MonoBehaviour
+{
+    public bool Shooted;
+}
