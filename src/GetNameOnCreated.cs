@@ -15,8 +15,8 @@ public class GetNameOnCreated : MonoBehaviour
         if (gameObject.name == "PlayerAi")
         {
             TextAsset theText = Resources.Load<TextAsset>("OurListOfNames");
-            // Each '\n'-separated line of the Resources text asset is one candidate name.
-            lines = theText.text.Split('\n');
+            // Each non-empty line of the Resources text asset is one candidate name.
+            lines = theText.text.Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
             // Integer Random.Range excludes its maximum, so the index stays within lines.
             TheNameTodisplay = lines[Random.Range(0, lines.Length)];
         }

@@ -129,7 +129,7 @@ public class SDKManager : MonoBehaviour
 	public static SDKManager GetInstance()
 	{
 		if (instance == null)
-			instance = new SDKManager();
+			instance = FindObjectOfType<SDKManager>();
 
 		return instance;
 	}
@@ -188,11 +188,12 @@ public class SDKManager : MonoBehaviour
 	}
 	void Start()
 	{
+		// With Hide set there is no Java lookup (it throws off Android), so no channel is read and
+		// no ad unit is initialised.
+		if (!Hide)
 		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
 			AndroidJavaObject context = jc.GetStatic<AndroidJavaObject>("currentActivity");
-			// GetChanel returns "" when Hide is set. That matches no branch below, so no ad unit
-			// is initialised.
 			type = GetChanel();
 			if (type == "oppo")
 			{
@@ -287,8 +288,8 @@ public class SDKManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// One static slot: only the latest rewarded request is remembered, and each ShowAdvertising
-	/// call overwrites it.
+	/// One static slot: only the latest rewarded request is remembered, each ShowAdvertising
+	/// call overwrites it and disposeRewardCall clears it.
 	/// </summary>
 	static EventTypeCodeRewardADSCode rewardADS = EventTypeCodeRewardADSCode.NONE;
 
@@ -393,6 +394,9 @@ public class SDKManager : MonoBehaviour
 	/// </summary>
 	public bool isRewardHide(int param)
 	{
+		if (Hide)
+			return false;
+
 		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
 			AndroidJavaObject context = jc.GetStatic<AndroidJavaObject>("currentActivity");
@@ -406,6 +410,9 @@ public class SDKManager : MonoBehaviour
 	/// </summary>
 	public void UNativeLink()
 	{
+		if (Hide)
+			return;
+
 		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
 			AndroidJavaObject context = jc.GetStatic<AndroidJavaObject>("currentActivity");
@@ -779,6 +786,8 @@ public class SDKManager : MonoBehaviour
 			default:
 				break;
 		}
+		// One request pays once: a repeated click finds NONE.
+		rewardADS = EventTypeCodeRewardADSCode.NONE;
 	}
 
 	void onShowMsg(object obj)

@@ -229,6 +229,8 @@ public class GameTests
                 AndroidJavaObject.calls.Clear();
                 Assert.Equal("", Sdk.GetChanel());
                 Assert.False(Sdk.InterstitialAdHide(1));
+                Assert.False(Sdk.isRewardHide(1));
+                Sdk.UNativeLink();
                 Sdk.ShowAdvertising(ShowAdvertisingCode._BANNER, "1");
                 Sdk.UPopularize();
                 Assert.Empty(AndroidJavaObject.calls);
@@ -264,6 +266,7 @@ public class GameTests
         Messenger.AddListener(EventTypeCode._eventCodeIndex103, () => paid++);
         Sdk.ShowAdvertising(ShowAdvertisingCode._SHIPIN, "10", "", EventTypeCodeRewardADSCode._eventRewardCodeIndex3);
         Assert.Equal("UShowReward(10)", AndroidJavaObject.calls.Last());
+        Program.Run("java onAdClick 10");
         Program.Run("java onAdClick 10");
         Assert.Equal(1, paid);
     }
