@@ -17,9 +17,9 @@ public class CharacterBehaviour : MonoBehaviour
         rb = this.GetComponent<Rigidbody>();
     }
 
-    void OnTriggerEnter(Collider COl)
+    void OnTriggerEnter(Collider other)
     {
-        if (COl.gameObject.tag == "Slide")
+        if (other.gameObject.tag == "Slide")
         {
             Debug.Log("BugHere");
             // Parenting the camera to the character makes the local tweens below relative to it;
@@ -42,7 +42,7 @@ public class CharacterBehaviour : MonoBehaviour
             this.gameObject.GetComponent<SplineFollower>().computer = OurSpline.GetComponent<SplineComputer>();
             this.gameObject.GetComponent<SplineFollower>().ResetPos();
         }
-        if (COl.gameObject.tag == "GameOver")
+        if (other.gameObject.tag == "GameOver")
         {
             UnityEngine.SceneManagement.SceneManager.LoadScene("SampleScene");
         }

@@ -6,12 +6,12 @@ public class GetNameOnCreated : MonoBehaviour
     public List<string> names;
     public string[] lines;
     string TheNameTodisplay;
-    Text name;
+    Text nameText;
 
     // Start is called before the first frame update
     void Start()
     {
-        name = gameObject.GetComponent<Text>();
+        nameText = gameObject.GetComponent<Text>();
         if (gameObject.name == "PlayerAi")
         {
             TextAsset theText = Resources.Load<TextAsset>("OurListOfNames");
@@ -24,7 +24,7 @@ public class GetNameOnCreated : MonoBehaviour
         {
             TheNameTodisplay = PlayerPrefs.GetString("Name");
         }
-        name.text = TheNameTodisplay;
+        nameText.text = TheNameTodisplay;
     }
 
     // Update is called once per frame
