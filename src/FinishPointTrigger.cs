@@ -14,10 +14,9 @@ public class FinishPointTrigger : MonoBehaviour
     {
         SF = GetComponent<SplineFollower>();
         rb = GetComponent<Rigidbody>();
-        UnityEngine.Events.UnityAction action = new UnityEngine.Events.UnityAction(FinishBehaviour);
         // Fires FinishBehaviour once the follower passes the spline's end (percent 1) moving
         // forward.
-        SF.AddTrigger(action,1,Trigger.Type.Forward);
+        SF.AddTrigger(FinishBehaviour, 1, Trigger.Type.Forward);
     }
 
     IEnumerator finish()
