@@ -30,7 +30,7 @@ public class AudioManager : MonoBehaviour
     public void soundBtn()
     {
         // The ad is requested on every press, before the music is toggled.
-        FindObjectOfType<SDKManager>().ShowAdvertising(ShowAdvertisingCode._CHAPING, "2", "点击声音", EventTypeCodeRewardADSCode.NONE);
+        FindObjectOfType<SDKManager>().ShowAdvertising(ShowAdvertisingCode._CHAPING, EventTypeCode._eventCodeIndex2, "点击声音", EventTypeCodeRewardADSCode.NONE);
         if (AudioController.Instance.isPlayBGM)
         {
             AudioController.Instance.BGMPause();

@@ -42,7 +42,7 @@ public class FinishPointTrigger : MonoBehaviour
             // the player is third.
             Global.OurPlayerFinishLvl = Global.PlayerFinished;           
             Camera.main.GetComponent<Global>().mam.SetActive(true);
-            FindObjectOfType<SDKManager>().ShowAdvertising(ShowAdvertisingCode._CHAPING, "2", "结算", EventTypeCodeRewardADSCode.NONE);
+            FindObjectOfType<SDKManager>().ShowAdvertising(ShowAdvertisingCode._CHAPING, EventTypeCode._eventCodeIndex2, "结算", EventTypeCodeRewardADSCode.NONE);
             gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).transform.gameObject.SetActive(false);
             Camera.main.GetComponent<Global>().FinishedPos.SetActive(true);
             Camera.main.GetComponent<Global>().FinishedPos.GetComponent<YouAre>().SetText();
